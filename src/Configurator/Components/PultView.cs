@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
+using Configurator.Properties;
+using USBPort;
 
 namespace Configurator.Components
 {
@@ -15,6 +20,68 @@ namespace Configurator.Components
 			: base(d1.Pult, "AddPult", "DelPult")
 		{
 			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Writes the names of the selected console's pagers to the console and restarts it.
+		/// </summary>
+		public void SetNames(object sender, EventArgs e)
+		{
+			try
+			{
+				dataDataSet.PultRow pult = CurrentPult();
+				CUSBPort port = Port();
+				port.SetPultNames(pult.Name, Pagers(pult).Select(r => r.Name).ToArray());
+				port.ResetPult(pult.Name);
+			}
+			catch (Exception ex)
+			{
+				ShowError(ex);
+			}
+		}
+
+		/// <summary>
+		/// Writes the G and N outputs of the selected console's pagers to the slots that hold their
+		/// names; a pager the console does not hold is skipped.
+		/// </summary>
+		public void SetOutput(object sender, EventArgs e)
+		{
+			try
+			{
+				dataDataSet.PultRow pult = CurrentPult();
+				CUSBPort port = Port();
+				List<string> held = new List<string>(port.GetPagerNames(pult.Name));
+				foreach (dataDataSet.PagersRow pager in Pagers(pult))
+				{
+					int index = held.IndexOf(pager.Name);
+					if (index >= 0)
+						port.SetOutput(pult.Name, index, pager.G, pager.N);
+				}
+			}
+			catch (Exception ex)
+			{
+				ShowError(ex);
+			}
+		}
+
+		private dataDataSet.PultRow CurrentPult()
+		{
+			return (dataDataSet.PultRow)((DataRowView)dataGridView1.BindingContext[dataGridView1.DataSource, dataGridView1.DataMember].Current).Row;
+		}
+
+		private static IEnumerable<dataDataSet.PagersRow> Pagers(dataDataSet.PultRow pult)
+		{
+			return pult.GetPagersRows().Where(r => r.RowState != DataRowState.Deleted);
+		}
+
+		private static CUSBPort Port()
+		{
+			return CUSBPort.GetInstance(Settings.Default.ComPorts, Settings.Default.BoudRate);
+		}
+
+		private static void ShowError(Exception ex)
+		{
+			MessageBox.Show(ex.Message, ResourceReader.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
 
 		private void InitializeComponent()
