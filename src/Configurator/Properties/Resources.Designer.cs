@@ -156,5 +156,68 @@ namespace Configurator.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Checking ports....
+        /// </summary>
+        internal static string AddPager_bkwCheckPort_ProgressChanged_Checking {
+            get {
+                return ResourceManager.GetString("AddPager_bkwCheckPort_ProgressChanged_Checking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Ready.
+        /// </summary>
+        internal static string AddPager_bkwCheckPort_ProgressChanged_Ready {
+            get {
+                return ResourceManager.GetString("AddPager_bkwCheckPort_ProgressChanged_Ready", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Error adding the console {0}: {1}.
+        /// </summary>
+        internal static string SetupWizard_SaveData_Adding_pult_Error_ {
+            get {
+                return ResourceManager.GetString("SetupWizard_SaveData_Adding_pult_Error_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Error.
+        /// </summary>
+        internal static string SetupWizard_SaveData_Error {
+            get {
+                return ResourceManager.GetString("SetupWizard_SaveData_Error", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Error adding a new pager to the console {0}: {1}.
+        /// </summary>
+        internal static string SetupWizard_SaveData_Error_adding_new_pager_ {
+            get {
+                return ResourceManager.GetString("SetupWizard_SaveData_Error_adding_new_pager_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Error while writing changes to the database: {0}.
+        /// </summary>
+        internal static string SetupWizard_SaveData_Error_white_writing_changes_to_database {
+            get {
+                return ResourceManager.GetString("SetupWizard_SaveData_Error_white_writing_changes_to_database", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Error while writing pager names to the console {0}: {1}.
+        /// </summary>
+        internal static string SetupWizard_WriteNamesToPult_Error_while_writing_pager_names_to_pult {
+            get {
+                return ResourceManager.GetString("SetupWizard_WriteNamesToPult_Error_while_writing_pager_names_to_pult", resourceCulture);
+            }
+        }
     }
 }
