@@ -41,8 +41,6 @@ namespace Configurator.Components
 		private void PagersView_Load(object sender, EventArgs e)
 		{
 			this. pagersTableAdapter.Fill(this. dataDataSet.Pagers);
-			dataGridView1.DataSource = dsData1.Pagers;
-			
 			// The combo columns store the ID and display the Name of the linked row.
 			PlaceCol.DataSource = dsData1.Places;
 			PlaceCol.DisplayMember = "Name";
@@ -70,6 +68,8 @@ namespace Configurator.Components
 			}
 			GCol.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
 			NCol.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
+			// Bound last, so the cells take the combo columns' lists (Mono gives them to new cells only).
+			dataGridView1.DataSource = dsData1.Pagers;
 		}
 
 		/// <summary>
