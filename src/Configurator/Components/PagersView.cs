@@ -193,9 +193,9 @@ namespace Configurator.Components
 			        DataRowView rowView = (DataRowView)cm.Current;
 			        DataRow row = rowView.Row;
 					dataDataSet.PultRow pult = dsData1.Pult.FindByID(row["PultID"].ToString());
-					// This is the console's linked pager count plus one. With 10 linked pagers it
-					// gives 11, which shows the warning.
-					int pagersNumber = pult.GetPagersRows().Length + 1;
+					// This is the count of the console's other linked pagers plus this one. With 10
+					// others it gives 11, which shows the warning.
+					int pagersNumber = Array.FindAll(pult.GetPagersRows(), r => r != row).Length + 1;
 					if (pagersNumber > 10)
 					{
 						MessageBox.Show(ResourceReader.GetString("DetNumberWarn"), 
