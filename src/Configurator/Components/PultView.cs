@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 using System.Windows.Forms;
 using Configurator.Properties;
 using USBPort;
@@ -31,7 +30,7 @@ namespace Configurator.Components
 			{
 				dataDataSet.PultRow pult = CurrentPult();
 				CUSBPort port = Port();
-				port.SetPultNames(pult.Name, Pagers(pult).Select(r => r.Name).ToArray());
+				port.SetPultNames(pult.Name, Array.ConvertAll(pult.GetPagersRows(), r => r.Name));
 				port.ResetPult(pult.Name);
 			}
 			catch (Exception ex)
@@ -51,7 +50,7 @@ namespace Configurator.Components
 				dataDataSet.PultRow pult = CurrentPult();
 				CUSBPort port = Port();
 				List<string> held = new List<string>(port.GetPagerNames(pult.Name));
-				foreach (dataDataSet.PagersRow pager in Pagers(pult))
+				foreach (dataDataSet.PagersRow pager in pult.GetPagersRows())
 				{
 					int index = held.IndexOf(pager.Name);
 					if (index >= 0)
@@ -66,12 +65,7 @@ namespace Configurator.Components
 
 		private dataDataSet.PultRow CurrentPult()
 		{
-			return (dataDataSet.PultRow)((DataRowView)dataGridView1.BindingContext[dataGridView1.DataSource, dataGridView1.DataMember].Current).Row;
-		}
-
-		private static IEnumerable<dataDataSet.PagersRow> Pagers(dataDataSet.PultRow pult)
-		{
-			return pult.GetPagersRows().Where(r => r.RowState != DataRowState.Deleted);
+			return (dataDataSet.PultRow)((DataRowView)Binding.Current).Row;
 		}
 
 		private static CUSBPort Port()

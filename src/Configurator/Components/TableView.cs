@@ -40,7 +40,7 @@ namespace Configurator.Components
 			base.OnLoad(e);
 		}
 
-		private CurrencyManager Binding
+		protected CurrencyManager Binding
 		{
 			get { return (CurrencyManager)dataGridView1.BindingContext[dataGridView1.DataSource, dataGridView1.DataMember]; }
 		}
