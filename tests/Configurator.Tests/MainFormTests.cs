@@ -120,8 +120,12 @@ namespace Configurator.Tests
         {
             using (Workspace ws = new Workspace())
             {
-                ws.Sql(Rows);
                 MainForm form = Open();
+                Data(form).Pult.Rows.Add("{z}", "Zeta", "");
+                Assert.Empty(Dialogs(() => Click(form, "tsbrnSave")));
+                Close(form);
+                ws.Sql("DELETE FROM Pult; " + Rows);
+                form = Open();
                 dataDataSet ds = Data(form);
                 ds.Pult.Rows[0]["Name"] = "Beta";
                 ds.Users.Rows[0].Delete();

@@ -235,10 +235,13 @@ namespace Configurator.Components
 		
 		/// <summary>
 		/// Moving the current cell away and back forces the grid to commit the pending edit. Column
-		/// 0 or 1 jumps right, so 0 goes to 1, and later columns jump left, so 3 goes to 2.
+		/// 0 or 1 jumps right, so 0 goes to 1, and later columns jump left, so 3 goes to 2. An empty
+		/// grid has no current cell and nothing to commit.
 		/// </summary>
 		public void focusOut()
 		{
+			if (dataGridView1.CurrentCell == null)
+				return;
 			int CurrentColumn = dataGridView1.CurrentCell.ColumnIndex;
 			int ColumnToChange;
 			
