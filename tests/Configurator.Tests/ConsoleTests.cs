@@ -20,8 +20,7 @@ namespace Configurator.Tests
         /// </summary>
         private static MainForm OpenConsoles(int row)
         {
-            MainForm form = new MainForm();
-            form.Show();
+            MainForm form = Open();
             Get<ToolStripItem>(form, "toolStripButtonPultView").PerformClick();
             DataGridView grid = Get<DataGridView>(Get<IView>(form, "CurrentView"), "dataGridView1");
             grid.CurrentCell = grid.Rows[row].Cells[0];

@@ -37,8 +37,7 @@ namespace Configurator.Tests
             using (Workspace ws = new Workspace())
             {
                 System.IO.File.WriteAllText(ws.ConsoleFile("COM5"), "Alpha\n");
-                MainForm form = new MainForm();
-                form.Show();
+                MainForm form = Open();
                 string offered = null;
                 Action<Form> choose = f =>
                 {

@@ -13,13 +13,6 @@ namespace Configurator.Tests
         private const string Rows = "INSERT INTO Pult VALUES ('{a}', 'Alpha', ''); INSERT INTO Places VALUES ('{h}', 'Hall', '', '');" +
             " INSERT INTO Users VALUES ('{u}', 'Ivan', '1', ''); INSERT INTO Pagers VALUES ('{p}', 'P1', '{h}', '{a}', '{u}', 1, 2, 0);";
 
-        private static MainForm Open()
-        {
-            MainForm form = new MainForm();
-            form.Show();
-            return form;
-        }
-
         private static dataDataSet Data(MainForm form)
         {
             return Get<dataDataSet>(form, "dsData1");

@@ -21,8 +21,7 @@ namespace Configurator.Tests
             {
                 ws.Sql("INSERT INTO Pagers VALUES ('{p}', 'P1', '', '{a}', '', 1, 2, 0); INSERT INTO Pagers VALUES ('{q}', 'P2', '', '{a}', '', 3, 4, 0);" +
                     " INSERT INTO Pagers VALUES ('{r}', 'P3', '', '{b}', '', 2, 3, 0);");
-                MainForm form = new MainForm();
-                form.Show();
+                MainForm form = Open();
                 DataGridView grid = Grid(form);
                 grid.CurrentCell = grid.Rows[0].Cells["GCol"];
                 Assert.Equal(new object[] { (byte)1, (byte)3 }, ((ComboBox)grid.EditingControl).Items.Cast<object>());
@@ -50,8 +49,7 @@ namespace Configurator.Tests
                 ws.Sql("INSERT INTO Pult VALUES ('{a}', 'Alpha', ''); INSERT INTO Pult VALUES ('{b}', 'Beta', '');");
                 for (int i = 0; i < 11; i++)
                     ws.Sql(string.Format("INSERT INTO Pagers VALUES ('{{{0}}}', 'P{0}', '', '{1}', '', 1, 1, 0)", i, i < 9 ? "{a}" : "{b}"));
-                MainForm form = new MainForm();
-                form.Show();
+                MainForm form = Open();
                 DataGridView grid = Grid(form);
                 grid.CurrentCell = grid.Rows[9].Cells["PultCol"];
                 Assert.Empty(Dialogs(() => Pick(grid, "{a}")));

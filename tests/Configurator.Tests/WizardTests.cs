@@ -54,8 +54,7 @@ namespace Configurator.Tests
                 File.WriteAllText(ws.ConsoleFile("COM1"), "Alpha\n");
                 File.WriteAllText(ws.ConsoleFile("COM3"), "Beta\nOld\t2\t2\n");
                 Properties.Settings.Default.ComPorts = "COM1";
-                MainForm form = new MainForm();
-                form.Show();
+                MainForm form = Open();
                 dataDataSet ds = Get<dataDataSet>(form, "dsData1");
                 SetupWizard wizard = Scan(ds);
                 Rename(wizard, 1, "Gamma");
@@ -91,8 +90,7 @@ namespace Configurator.Tests
             {
                 ws.Sql("INSERT INTO Pult VALUES ('{a}', 'Alpha', '')");
                 File.WriteAllText(ws.ConsoleFile("COM1"), "Alpha\nP1\t1\t2\n");
-                MainForm form = new MainForm();
-                form.Show();
+                MainForm form = Open();
                 SetupWizard wizard = Scan(Get<dataDataSet>(form, "dsData1"));
                 Rename(wizard, 0, "Omega");
                 Assert.Equal(new[] { "Omega", "P1\t1\t2" }, File.ReadAllLines(ws.ConsoleFile("COM1")));

@@ -58,6 +58,16 @@ namespace Configurator.Tests
             return Path.Combine(Dir, "Consoles", port);
         }
 
+        /// <summary>
+        /// The main window, shown, so that its Load has filled the tables.
+        /// </summary>
+        public static MainForm Open()
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            return form;
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
