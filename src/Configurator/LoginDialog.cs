@@ -5,7 +5,7 @@ namespace Configurator
 {
     /// <summary>
     /// Asks for the password before the main window opens. OK only when it matches the application setting
-    /// Password; a wrong or empty one closes the dialog without OK, so Program warns and ends.
+    /// Password; a wrong one closes the dialog without OK, so Program warns and ends.
     /// </summary>
     public class LoginDialog : Form
     {
@@ -21,7 +21,7 @@ namespace Configurator
 
         private void btOK_Click(object sender, EventArgs e)
         {
-            if (tbPassword.Text != "" && tbPassword.Text == Properties.Settings.Default.Password)
+            if (tbPassword.Text == Properties.Settings.Default.Password)
                 DialogResult = DialogResult.OK;
             else
                 DialogResult = DialogResult.Abort;

@@ -47,8 +47,6 @@ namespace System.Data.OleDb {
         public string SourceColumn { get; set; }
 
         public DataRowVersion SourceVersion { get; set; } = DataRowVersion.Current;
-
-        public object Value { get; set; }
     }
 
     public class OleDbCommand : Component {
@@ -75,7 +73,6 @@ namespace System.Data.OleDb {
                 SqliteParameter parameter = new SqliteParameter();
                 parameter.SourceColumn = p.SourceColumn;
                 parameter.SourceVersion = p.SourceVersion;
-                parameter.Value = p.Value;
                 command.Parameters.Add(parameter);
             }
             return command;

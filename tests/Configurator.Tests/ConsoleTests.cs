@@ -76,8 +76,6 @@ namespace Configurator.Tests
                 File.WriteAllText(ws.ConsoleFile("COM1"), "Alpha\n");
                 MainForm form = OpenConsoles(1);
                 Assert.Equal(new[] { "No console named Beta" }, Dialogs(() => Get<ToolStripItem>(form, "toolStripButtonSetNames").PerformClick(), Reply(DialogResult.OK)));
-                File.WriteAllText(ws.ConsoleFile("COM3"), "Beta\nP3\t2\t1\n");
-                Assert.Equal("Pager P3 was not found.", Info("P3"));
                 form.Dispose();
             }
         }

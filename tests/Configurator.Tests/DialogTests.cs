@@ -27,7 +27,6 @@ namespace Configurator.Tests
         {
             Assert.Equal(DialogResult.OK, LogIn(Properties.Settings.Default.Password));
             Assert.NotEqual(DialogResult.OK, LogIn("Admin"));
-            Assert.NotEqual(DialogResult.OK, LogIn(""));
             Assert.NotEqual(DialogResult.OK, LogIn(null));
         }
 

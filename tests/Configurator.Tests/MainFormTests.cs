@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Configurator.Components;
 using Xunit;
@@ -108,6 +109,66 @@ namespace Configurator.Tests
             }
         }
 
+        private static DataGridView Grid(MainForm form)
+        {
+            return Get<DataGridView>(Get<IView>(form, "CurrentView"), "dataGridView1");
+        }
+
+        [Fact]
+        public void DeleteAndUndoLeaveTheGridOnARowThatIsThere()
+        {
+            using (Workspace ws = new Workspace())
+            {
+                ws.Sql("INSERT INTO Users VALUES ('{u}', 'Ivan', '1', ''); INSERT INTO Users VALUES ('{v}', 'Petr', '2', '');");
+                MainForm form = Open();
+                Click(form, "usersViewToolStripMenuItem");
+                DataGridView grid = Grid(form);
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                Dialogs(() => Click(form, "deleteToolStripMenuItem"), Reply(DialogResult.Yes));
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                Action<int> addOlga = row =>
+                {
+                    Dialogs(() => Click(form, "addToolStripMenuItem"), Reply(DialogResult.Yes));
+                    grid.CurrentCell = grid.Rows[row].Cells[0];
+                    grid.EditingControl.Text = "Olga";
+                    grid.CurrentCell = grid.Rows[row].Cells[1];
+                };
+                addOlga(1);
+                Click(form, "tsmnuUndo");
+                Assert.Equal(2, grid.Rows.Count);
+                addOlga(2);
+                Click(form, "tsbrnSave");
+                Assert.Equal(new[] { "Ivan", "Olga", "Petr" }, ws.Sql("SELECT Name FROM Users ORDER BY Name"));
+                Assert.Empty(Dialogs(form.Close));
+                Assert.True(form.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void AParentCellLeftWithoutAPickKeepsItsPlaceAndAPickChangesNoOtherRow()
+        {
+            using (Workspace ws = new Workspace())
+            {
+                ws.Sql("INSERT INTO Places VALUES ('{h}', 'Hall', '', ''); INSERT INTO Places VALUES ('{k}', 'Kitchen', '{h}', '');");
+                MainForm form = Open();
+                Click(form, "placesViewToolStripMenuItem");
+                Dialogs(() => Click(form, "toolStripButtonAdd"), Reply(DialogResult.Yes));
+                Dialogs(() => Click(form, "toolStripButtonAdd"), Reply(DialogResult.Yes));
+                DataGridView grid = Grid(form);
+                grid.CurrentCell = grid.Rows[2].Cells["NameCol"];
+                grid.EditingControl.Text = "Room";
+                grid.CurrentCell = grid.Rows[2].Cells["ParentCol"];
+                Assert.Equal("", grid.EditingControl.Text);
+                grid.CurrentCell = grid.Rows[3].Cells["ParentCol"];
+                ((ComboBox)grid.EditingControl).SelectedValue = "{h}";
+                grid.CurrentCell = grid.Rows[1].Cells["ParentCol"];
+                Assert.Equal("Hall", grid.EditingControl.Text);
+                grid.CurrentCell = grid.Rows[1].Cells["NameCol"];
+                Assert.Equal(new object[] { "", "{h}", DBNull.Value, "{h}" }, Data(form).Places.Rows.Cast<DataRow>().Select(r => r["ParentID"]));
+                Close(form);
+            }
+        }
+
         [Fact]
         public void SaveWritesTheTablesAndDropsHalfFilledPagers()
         {
@@ -125,19 +186,13 @@ namespace Configurator.Tests
                 ds.Places.Rows.Add("{k}", "Kitchen", "{h}", "");
                 ds.Pagers.Rows.Add("{q}", "P2", "{k}", "{a}", "{u}", 3, 4, true);
                 ds.Pagers.Rows.Add("{r}", "P3", "{k}", "{a}");
-                Click(form, "tsbrnSave");
+                Click(form, "saveToolStripMenuItem");
                 Assert.Null(ds.GetChanges());
                 Assert.Equal(new[] { "Beta" }, ws.Sql("SELECT Name FROM Pult"));
                 Assert.Empty(ws.Sql("SELECT ID FROM Users"));
                 Assert.Equal(new[] { "Hall", "Kitchen" }, ws.Sql("SELECT Name FROM Places ORDER BY Name"));
                 Assert.Equal(new[] { "P1", "P2" }, ws.Sql("SELECT Name FROM Pagers ORDER BY Name"));
                 Assert.Equal(2, ds.Pagers.Rows.Count);
-
-                File.Delete(Path.Combine(ws.Dir, "DataBase/data.mdb"));
-                ds.Pult.Rows[0]["Name"] = "Gamma";
-                var shown = Dialogs(() => Click(form, "saveToolStripMenuItem"), Reply(DialogResult.OK));
-                Assert.StartsWith("The operation was not completed.\n", Assert.Single(shown));
-                Assert.NotNull(ds.Pult.GetChanges());
                 Close(form);
             }
         }
@@ -185,7 +240,9 @@ namespace Configurator.Tests
                 form = Open();
                 Data(form).Pult.Rows[0]["Name"] = "Gamma";
                 File.Delete(Path.Combine(ws.Dir, "DataBase/data.mdb"));
-                Assert.Equal(2, Dialogs(form.Close, Reply(DialogResult.Yes), Reply(DialogResult.OK)).Count);
+                var shown = Dialogs(form.Close, Reply(DialogResult.Yes), Reply(DialogResult.OK));
+                Assert.StartsWith("The operation was not completed.\n", shown[1]);
+                Assert.NotNull(Data(form).Pult.GetChanges());
                 Assert.False(form.IsDisposed);
                 Close(form);
             }

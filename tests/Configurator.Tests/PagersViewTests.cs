@@ -32,6 +32,23 @@ namespace Configurator.Tests
             }
         }
 
+        [Fact]
+        public void AConsoleCellEnteredAndLeftKeepsItsConsole()
+        {
+            using (Workspace ws = new Workspace())
+            {
+                ws.Sql("INSERT INTO Pult VALUES ('{a}', 'Alpha', ''); INSERT INTO Pult VALUES ('{g}', 'Gamma', '');" +
+                    " INSERT INTO Pagers VALUES ('{p}', 'P1', '', '{a}', '', 1, 1, 0); INSERT INTO Pagers VALUES ('{q}', 'P2', '', '{g}', '', 1, 1, 0);");
+                MainForm form = Open();
+                DataGridView grid = Grid(form);
+                grid.CurrentCell = grid.Rows[1].Cells["PultCol"];
+                Assert.Equal("Gamma", grid.EditingControl.Text);
+                grid.CurrentCell = grid.Rows[0].Cells["NameCol"];
+                Assert.Equal("{g}", Get<dataDataSet>(form, "dsData1").Pagers.Rows[1]["PultID"]);
+                Dialogs(form.Dispose, Reply(DialogResult.No));
+            }
+        }
+
         /// <summary>
         /// Picks a console in the open cell's list, as a user does, and leaves the cell.
         /// </summary>

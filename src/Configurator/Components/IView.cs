@@ -35,7 +35,12 @@ namespace Configurator.Components
 		public void Close()
 		{
 			if (grid != null)
-				((DataTable)grid.DataSource).ColumnChanging -= ComboChanging;
+			{
+				DataTable table = (DataTable)grid.DataSource;
+				table.ColumnChanging -= ComboChanging;
+				table.RowDeleting -= RowLeaving;
+				table.RowChanging -= RowLeaving;
+			}
 			Parent = null;
 			Dispose();
 		}
@@ -45,6 +50,8 @@ namespace Configurator.Components
 		/// <summary>
 		/// Under Mono a combo cell shows the stored value instead of the list's text for it, and stores the text
 		/// of a picked item instead of its value. The grid's combo columns over a table are mapped both ways here.
+		/// Mono's grid also commits an open cell whenever it is left, picked or not, and keeps its current cell on
+		/// a row that is taken away while that cell is open; both are handled here too.
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
@@ -56,7 +63,11 @@ namespace Configurator.Components
 				{
 					grid = view;
 					grid.CellFormatting += ComboFormatting;
-					((DataTable)grid.DataSource).ColumnChanging += ComboChanging;
+					grid.EditingControlShowing += ComboShowing;
+					DataTable table = (DataTable)grid.DataSource;
+					table.ColumnChanging += ComboChanging;
+					table.RowDeleting += RowLeaving;
+					table.RowChanging += RowLeaving;
 				}
 			}
 		}
@@ -72,19 +83,51 @@ namespace Configurator.Components
 			}
 		}
 
+		/// <summary>
+		/// The open combo of a list column would start at the list's current item, which it shares with the grid
+		/// through the grid's binding context (and moves the grid with it where the list is the grid's own table).
+		/// It gets a context of its own and starts at the cell's item, or at none.
+		/// </summary>
+		private void ComboShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+		{
+			ComboBox box = e.Control as ComboBox;
+			if (box != null && box.DataSource != null)
+			{
+				box.BindingContext = new BindingContext();
+				box.SelectedValue = grid.CurrentCell.Value;
+			}
+		}
+
+		/// <summary>
+		/// A picked name becomes its item's value. Leaving an open list cell where nothing is picked commits an
+		/// empty text to its row, which is neither a value nor a name: the stored value stays.
+		/// </summary>
 		private void ComboChanging(object sender, DataColumnChangeEventArgs e)
 		{
 			foreach (DataGridViewColumn column in grid.Columns)
 			{
 				DataGridViewComboBoxColumn combo = column as DataGridViewComboBoxColumn;
-				if (combo != null && combo.DataPropertyName == e.Column.ColumnName
+				if (combo != null && combo.DataPropertyName == e.Column.ColumnName && combo.DataSource != null
 					&& Find(combo, combo.ValueMember, e.ProposedValue, combo.ValueMember) == null)
 				{
 					object value = Find(combo, combo.DisplayMember, e.ProposedValue, combo.ValueMember);
+					if (value == null && grid.IsCurrentCellInEditMode && grid.CurrentCell.OwningColumn == combo
+						&& ((DataRowView)grid.CurrentRow.DataBoundItem).Row == e.Row)
+						value = e.Row[e.Column];
 					if (value != null)
 						e.ProposedValue = value;
 				}
 			}
+		}
+
+		/// <summary>
+		/// An open cell is closed before its row is deleted or rolled back: its commit would fail on that row,
+		/// leaving the grid's current cell on a row that is gone.
+		/// </summary>
+		private void RowLeaving(object sender, DataRowChangeEventArgs e)
+		{
+			if (e.Action == DataRowAction.Delete || e.Action == DataRowAction.Rollback)
+				grid.CancelEdit();
 		}
 
 		/// <summary>
