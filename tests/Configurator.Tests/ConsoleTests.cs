@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Configurator.Components;
 using Configurator.Forms;
 using Xunit;
 using static Configurator.Tests.Workspace;
@@ -22,7 +21,7 @@ namespace Configurator.Tests
         {
             MainForm form = Open();
             Get<ToolStripItem>(form, "toolStripButtonPultView").PerformClick();
-            DataGridView grid = Get<DataGridView>(Get<IView>(form, "CurrentView"), "dataGridView1");
+            DataGridView grid = Grid(form);
             grid.CurrentCell = grid.Rows[row].Cells[0];
             return form;
         }

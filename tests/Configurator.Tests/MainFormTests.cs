@@ -109,11 +109,6 @@ namespace Configurator.Tests
             }
         }
 
-        private static DataGridView Grid(MainForm form)
-        {
-            return Get<DataGridView>(Get<IView>(form, "CurrentView"), "dataGridView1");
-        }
-
         [Fact]
         public void DeleteAndUndoLeaveTheGridOnARowThatIsThere()
         {

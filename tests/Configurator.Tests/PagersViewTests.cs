@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Configurator.Components;
 using Xunit;
 using static Configurator.Tests.Workspace;
 
@@ -9,11 +8,6 @@ namespace Configurator.Tests
 {
     public class PagersViewTests
     {
-        private static DataGridView Grid(MainForm form)
-        {
-            return Get<DataGridView>(Get<IView>(form, "CurrentView"), "dataGridView1");
-        }
-
         [Fact]
         public void GAndNOfferOnlyTheOutputsStillFreeOnTheConsole()
         {

@@ -68,6 +68,14 @@ namespace Configurator.Tests
             return form;
         }
 
+        /// <summary>
+        /// The grid of the view that the main window shows.
+        /// </summary>
+        public static DataGridView Grid(MainForm form)
+        {
+            return Get<DataGridView>(Get<Configurator.Components.IView>(form, "CurrentView"), "dataGridView1");
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
