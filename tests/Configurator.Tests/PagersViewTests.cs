@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -38,8 +39,16 @@ namespace Configurator.Tests
                 grid.CurrentCell = grid.Rows[1].Cells["PultCol"];
                 Assert.Equal("Gamma", grid.EditingControl.Text);
                 grid.CurrentCell = grid.Rows[0].Cells["NameCol"];
-                Assert.Equal("{g}", Get<dataDataSet>(form, "dsData1").Pagers.Rows[1]["PultID"]);
-                Dialogs(form.Dispose, Reply(DialogResult.No));
+                Assert.Equal(DataRowState.Unchanged, Get<dataDataSet>(form, "dsData1").Pagers.Rows[1].RowState);
+                Dialogs(() => Get<ToolStripItem>(form, "toolStripButtonAdd").PerformClick(), Reply(DialogResult.Yes));
+                grid.CurrentCell = grid.Rows[2].Cells["NameCol"];
+                grid.EditingControl.Text = "P3";
+                foreach (string column in new[] { "PultCol", "GCol", "NCol" })
+                    grid.CurrentCell = grid.Rows[2].Cells[column];
+                Assert.Equal("NCol", grid.CurrentCell.OwningColumn.Name);
+                Assert.Empty(Dialogs(() => Get<ToolStripItem>(form, "saveToolStripMenuItem").PerformClick()));
+                Assert.Equal(new[] { "P1", "P2" }, ws.Sql("SELECT Name FROM Pagers ORDER BY Name"));
+                form.Dispose();
             }
         }
 

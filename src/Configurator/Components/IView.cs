@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
@@ -37,7 +38,6 @@ namespace Configurator.Components
 			if (grid != null)
 			{
 				DataTable table = (DataTable)grid.DataSource;
-				table.ColumnChanging -= ComboChanging;
 				table.RowDeleting -= RowLeaving;
 				table.RowChanging -= RowLeaving;
 			}
@@ -48,34 +48,38 @@ namespace Configurator.Components
 		private DataGridView grid;
 
 		/// <summary>
-		/// Under Mono a combo cell shows the stored value instead of the list's text for it, and stores the text
-		/// of a picked item instead of its value. The grid's combo columns over a table are mapped both ways here.
-		/// Mono's grid also commits an open cell whenever it is left, picked or not, and keeps its current cell on
-		/// a row that is taken away while that cell is open; both are handled here too.
+		/// Under Mono a combo cell shows the stored value instead of the list's text for it, and whenever it is
+		/// left, picked or not, hands its row the open combo's text. The grid's combo columns get ListCells before
+		/// the view binds its grid, and show the list's text here. Mono's grid also keeps its current cell on a row
+		/// that is taken away while that cell is open; that is handled here too.
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
-			base.OnLoad(e);
 			foreach (Control control in Controls)
-			{
-				DataGridView view = control as DataGridView;
-				if (view != null && view.DataSource is DataTable)
+				if (control is DataGridView)
+					grid = (DataGridView)control;
+			if (grid != null)
+				foreach (DataGridViewColumn column in grid.Columns)
 				{
-					grid = view;
-					grid.CellFormatting += ComboFormatting;
-					grid.EditingControlShowing += ComboShowing;
-					DataTable table = (DataTable)grid.DataSource;
-					table.ColumnChanging += ComboChanging;
-					table.RowDeleting += RowLeaving;
-					table.RowChanging += RowLeaving;
+					DataGridViewComboBoxCell cell = column.CellTemplate as DataGridViewComboBoxCell;
+					if (cell != null)
+						column.CellTemplate = new ListCell { DataSource = cell.DataSource, DisplayMember = cell.DisplayMember, ValueMember = cell.ValueMember };
 				}
+			base.OnLoad(e);
+			if (grid != null)
+			{
+				grid.CellFormatting += ComboFormatting;
+				grid.EditingControlShowing += ComboShowing;
+				DataTable table = (DataTable)grid.DataSource;
+				table.RowDeleting += RowLeaving;
+				table.RowChanging += RowLeaving;
 			}
 		}
 
 		private void ComboFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
 			DataGridViewComboBoxColumn combo = grid.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
-			object text = (combo == null) ? null : Find(combo, combo.ValueMember, e.Value, combo.DisplayMember);
+			object text = (combo == null) ? null : Find(combo.DataSource, combo.ValueMember, e.Value, combo.DisplayMember);
 			if (text != null)
 			{
 				e.Value = text;
@@ -99,28 +103,6 @@ namespace Configurator.Components
 		}
 
 		/// <summary>
-		/// A picked name becomes its item's value. Leaving an open list cell where nothing is picked commits an
-		/// empty text to its row, which is neither a value nor a name: the stored value stays.
-		/// </summary>
-		private void ComboChanging(object sender, DataColumnChangeEventArgs e)
-		{
-			foreach (DataGridViewColumn column in grid.Columns)
-			{
-				DataGridViewComboBoxColumn combo = column as DataGridViewComboBoxColumn;
-				if (combo != null && combo.DataPropertyName == e.Column.ColumnName && combo.DataSource != null
-					&& Find(combo, combo.ValueMember, e.ProposedValue, combo.ValueMember) == null)
-				{
-					object value = Find(combo, combo.DisplayMember, e.ProposedValue, combo.ValueMember);
-					if (value == null && grid.IsCurrentCellInEditMode && grid.CurrentCell.OwningColumn == combo
-						&& ((DataRowView)grid.CurrentRow.DataBoundItem).Row == e.Row)
-						value = e.Row[e.Column];
-					if (value != null)
-						e.ProposedValue = value;
-				}
-			}
-		}
-
-		/// <summary>
 		/// An open cell is closed before its row is deleted or rolled back: its commit would fail on that row,
 		/// leaving the grid's current cell on a row that is gone.
 		/// </summary>
@@ -133,14 +115,36 @@ namespace Configurator.Components
 		/// <summary>
 		/// The member `to` of the combo list's row whose member `from` equals the value, or null.
 		/// </summary>
-		private static object Find(DataGridViewComboBoxColumn combo, string from, object value, string to)
+		private static object Find(object source, string from, object value, string to)
 		{
-			DataTable list = combo.DataSource as DataTable;
+			DataTable list = source as DataTable;
 			if (list != null && from != "")
 				foreach (DataRow row in list.Rows)
 					if (row.RowState != DataRowState.Deleted && Equals(row[from], value))
 						return row[to];
 			return null;
+		}
+
+		/// <summary>
+		/// A list cell that sets only a pick of another item, as that item's value: Mono's grid hands it the open
+		/// combo's text whenever it is left, and leaving it with nothing picked, or with its own item, sets
+		/// nothing and raises no change, as on .NET.
+		/// </summary>
+		private class ListCell : DataGridViewComboBoxCell
+		{
+			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+				TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+			{
+				object value = (DataSource != null) ? Find(DataSource, DisplayMember, formattedValue, ValueMember)
+					: Equals(formattedValue, "") ? null
+					: base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+				return value ?? Value;
+			}
+
+			protected override bool SetValue(int rowIndex, object value)
+			{
+				return !Equals(value, GetValue(rowIndex)) && base.SetValue(rowIndex, value);
+			}
 		}
 	}
 }

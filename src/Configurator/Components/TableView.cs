@@ -32,12 +32,8 @@ namespace Configurator.Components
 			dataGridView1.DataError += delegate { };
 			Controls.Add(dataGridView1);
 			Dock = DockStyle.Fill;
-		}
-
-		protected override void OnLoad(EventArgs e)
-		{
-			dataGridView1.DataSource = table;
-			base.OnLoad(e);
+			// Bound on Load, after IView has given the combo columns their cells.
+			Load += delegate { dataGridView1.DataSource = table; };
 		}
 
 		protected CurrencyManager Binding
