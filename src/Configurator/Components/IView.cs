@@ -49,9 +49,9 @@ namespace Configurator.Components
 
 		/// <summary>
 		/// Under Mono a combo cell shows the stored value instead of the list's text for it, and whenever it is
-		/// left, picked or not, hands its row the open combo's text. The grid's combo columns get ListCells before
-		/// the view binds its grid, and show the list's text here. Mono's grid also keeps its current cell on a row
-		/// that is taken away while that cell is open; that is handled here too.
+		/// left, picked or not, hands its row the open combo's text: the grid's combo columns get ListCells, before
+		/// the view binds its grid. Mono's grid also keeps its current cell on a row that is taken away while that
+		/// cell is open; that is handled here too.
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
@@ -68,37 +68,9 @@ namespace Configurator.Components
 			base.OnLoad(e);
 			if (grid != null)
 			{
-				grid.CellFormatting += ComboFormatting;
-				grid.EditingControlShowing += ComboShowing;
 				DataTable table = (DataTable)grid.DataSource;
 				table.RowDeleting += RowLeaving;
 				table.RowChanging += RowLeaving;
-			}
-		}
-
-		private void ComboFormatting(object sender, DataGridViewCellFormattingEventArgs e)
-		{
-			DataGridViewComboBoxColumn combo = grid.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
-			object text = (combo == null) ? null : Find(combo.DataSource, combo.ValueMember, e.Value, combo.DisplayMember);
-			if (text != null)
-			{
-				e.Value = text;
-				e.FormattingApplied = true;
-			}
-		}
-
-		/// <summary>
-		/// The open combo of a list column would start at the list's current item, which it shares with the grid
-		/// through the grid's binding context (and moves the grid with it where the list is the grid's own table).
-		/// It gets a context of its own and starts at the cell's item, or at none.
-		/// </summary>
-		private void ComboShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
-		{
-			ComboBox box = e.Control as ComboBox;
-			if (box != null && box.DataSource != null)
-			{
-				box.BindingContext = new BindingContext();
-				box.SelectedValue = grid.CurrentCell.Value;
 			}
 		}
 
@@ -126,12 +98,35 @@ namespace Configurator.Components
 		}
 
 		/// <summary>
-		/// A list cell that sets only a pick of another item, as that item's value: Mono's grid hands it the open
-		/// combo's text whenever it is left, and leaving it with nothing picked, or with its own item, sets
-		/// nothing and raises no change, as on .NET.
+		/// A list cell that shows its item's text and sets only a pick of another item, as that item's value:
+		/// Mono's grid hands it the open combo's text whenever it is left, and leaving it with nothing picked, or
+		/// with its own item, sets nothing and raises no change, as on .NET.
 		/// </summary>
 		private class ListCell : DataGridViewComboBoxCell
 		{
+			protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle,
+				TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+			{
+				return Find(DataSource, ValueMember, value, DisplayMember)
+					?? base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+			}
+
+			/// <summary>
+			/// The open combo of a list would start at the list's current item, which it shares with the grid
+			/// through the grid's binding context (and moves the grid with it where the list is the grid's own
+			/// table). It gets a context of its own and starts at the cell's item, or at none.
+			/// </summary>
+			public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+			{
+				base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+				ComboBox box = (ComboBox)DataGridView.EditingControl;
+				if (DataSource != null)
+				{
+					box.BindingContext = new BindingContext();
+					box.SelectedValue = Value;
+				}
+			}
+
 			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
 				TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
 			{
