@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -33,13 +32,15 @@ namespace Configurator.Tests
             using (Workspace ws = new Workspace())
             {
                 ws.Sql("INSERT INTO Pult VALUES ('{a}', 'Alpha', ''); INSERT INTO Pult VALUES ('{g}', 'Gamma', '');" +
-                    " INSERT INTO Pagers VALUES ('{p}', 'P1', '', '{a}', '', 1, 1, 0); INSERT INTO Pagers VALUES ('{q}', 'P2', '', '{g}', '', 1, 1, 0);");
+                    " INSERT INTO Pagers VALUES ('{p}', 'P1', '', '{a}', '', 1, 1, 0); INSERT INTO Pagers VALUES ('{q}', 'P2', '', '{g}', '', 1, 1, NULL);");
                 MainForm form = Open();
                 DataGridView grid = Grid(form);
                 grid.CurrentCell = grid.Rows[1].Cells["PultCol"];
                 Assert.Equal("Gamma", grid.EditingControl.Text);
+                grid.CurrentCell = grid.Rows[1].Cells["TypeCol"];
                 grid.CurrentCell = grid.Rows[0].Cells["NameCol"];
-                Assert.Equal(DataRowState.Unchanged, Get<dataDataSet>(form, "dsData1").Pagers.Rows[1].RowState);
+                grid.CurrentCell = grid.Rows[1].Cells["NameCol"];
+                Assert.False(Get<dataDataSet>(form, "dsData1").HasChanges());
                 Dialogs(() => Get<ToolStripItem>(form, "toolStripButtonAdd").PerformClick(), Reply(DialogResult.Yes));
                 grid.CurrentCell = grid.Rows[2].Cells["NameCol"];
                 grid.EditingControl.Text = "P3";

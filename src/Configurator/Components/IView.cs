@@ -48,10 +48,10 @@ namespace Configurator.Components
 		private DataGridView grid;
 
 		/// <summary>
-		/// Under Mono a combo cell shows the stored value instead of the list's text for it, and whenever it is
-		/// left, picked or not, hands its row the open combo's text: the grid's combo columns get ListCells, before
-		/// the view binds its grid. Mono's grid also keeps its current cell on a row that is taken away while that
-		/// cell is open; that is handled here too.
+		/// Under Mono a combo cell shows the stored value instead of the list's text for it, and whenever a cell is
+		/// left, edited or not, it hands its row the open cell's text or check: the grid's columns get ListCells,
+		/// TextCells and CheckCells, before the view binds its grid. Mono's grid also keeps its current cell on a
+		/// row that is taken away while that cell is open; that is handled here too.
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
@@ -64,6 +64,10 @@ namespace Configurator.Components
 					DataGridViewComboBoxCell cell = column.CellTemplate as DataGridViewComboBoxCell;
 					if (cell != null)
 						column.CellTemplate = new ListCell { DataSource = cell.DataSource, DisplayMember = cell.DisplayMember, ValueMember = cell.ValueMember };
+					else if (column.CellTemplate is DataGridViewCheckBoxCell)
+						column.CellTemplate = new CheckCell();
+					else
+						column.CellTemplate = new TextCell();
 				}
 			base.OnLoad(e);
 			if (grid != null)
@@ -139,6 +143,32 @@ namespace Configurator.Components
 			protected override bool SetValue(int rowIndex, object value)
 			{
 				return !Equals(value, GetValue(rowIndex)) && base.SetValue(rowIndex, value);
+			}
+		}
+
+		/// <summary>
+		/// A text cell that sets only a changed text: one left as it shows, empty for an empty value, sets nothing.
+		/// </summary>
+		private class TextCell : DataGridViewTextBoxCell
+		{
+			protected override bool SetValue(int rowIndex, object value)
+			{
+				return !Equals(value, Convert.ToString(GetValue(rowIndex))) && base.SetValue(rowIndex, value);
+			}
+		}
+
+		/// <summary>
+		/// A check box cell that sets only a changed check: one left as it shows, unchecked for an empty value,
+		/// sets nothing, and shows its value again.
+		/// </summary>
+		private class CheckCell : DataGridViewCheckBoxCell
+		{
+			protected override bool SetValue(int rowIndex, object value)
+			{
+				if (!Equals(value, true.Equals(GetValue(rowIndex))))
+					return base.SetValue(rowIndex, value);
+				EditingCellValueChanged = false;
+				return false;
 			}
 		}
 	}
