@@ -21,12 +21,8 @@ namespace Configurator.Components
 		/// </summary>
 		public virtual void EndEdit()
 		{
-			foreach (Control control in Controls)
-			{
-				DataGridView grid = control as DataGridView;
-				if (grid != null)
-					grid.EndEdit();
-			}
+			if (grid != null)
+				grid.EndEdit();
 			UpdateData();
 		}
 
