@@ -1,8 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using Configurator.Components;
 using Configurator.Forms;
+using Gui.Wizard;
 using Xunit;
 using static Configurator.Tests.Workspace;
 
@@ -18,7 +20,7 @@ namespace Configurator.Tests
             SetupWizard wizard = new SetupWizard(ds);
             wizard.Show();
             Call(wizard, "bkgUpdatePorts_DoWork", null, null);
-            Call(wizard, "bkgUpdatePorts_RunWorkerCompleted", null, null);
+            Call(wizard, "bkgUpdatePorts_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, null, false));
             return wizard;
         }
 
@@ -54,8 +56,10 @@ namespace Configurator.Tests
                 File.WriteAllText(ws.ConsoleFile("COM1"), "Alpha\n");
                 File.WriteAllText(ws.ConsoleFile("COM3"), "Beta\nOld\t2\t2\n");
                 Properties.Settings.Default.ComPorts = "COM1";
+                ws.Sql("INSERT INTO Pagers (ID, Name) VALUES ('{o}', 'Old')");
                 MainForm form = Open();
                 dataDataSet ds = Get<dataDataSet>(form, "dsData1");
+                ds.Pagers.Rows[0].Delete();
                 SetupWizard wizard = Scan(ds);
                 Rename(wizard, 1, "Gamma");
                 Call(wizard, "wpPortSelection_CloseFromNext", null, null);
@@ -67,7 +71,7 @@ namespace Configurator.Tests
                 Call(wizard, "btRemoveDevice_Click", null, EventArgs.Empty);
                 Call(wizard, "wpDefaults_ShowFromNext", null, EventArgs.Empty);
                 Assert.Equal("default", Get<ComboBox>(wizard, "cbDefLocation").Text);
-                Call(wizard, "wpDefaults_CloseFromNext", null, null);
+                Call(wizard, "wpDefaults_CloseFromNext", null, new PageEventArgs(null));
                 wizard.Dispose();
 
                 Assert.Equal(new[] { "Alpha", "Gamma" }, ws.Sql("SELECT Name FROM Pult ORDER BY Name"));
@@ -79,6 +83,47 @@ namespace Configurator.Tests
                 Assert.Equal(new[] { "Alpha", "P1\t0\t0" }, File.ReadAllLines(ws.ConsoleFile("COM1")));
                 Assert.Equal(new[] { "Gamma", "P3\t0\t0" }, File.ReadAllLines(ws.ConsoleFile("COM3")));
                 Assert.Equal(2, ds.Pagers.Rows.Count);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void WizardLeftNotToWriteTheNamesLeavesTheConsolesAsTheyAre()
+        {
+            using (Workspace ws = new Workspace())
+            {
+                File.WriteAllText(ws.ConsoleFile("COM1"), "Alpha\n");
+                MainForm form = Open();
+                SetupWizard wizard = Scan(Get<dataDataSet>(form, "dsData1"));
+                Call(wizard, "wpPortSelection_CloseFromNext", null, null);
+                Dialogs(() => Call(wizard, "btAddDevice_Click", null, EventArgs.Empty), AddPager("P1", "Alpha"));
+                Call(wizard, "wpDefaults_ShowFromNext", null, EventArgs.Empty);
+                Get<CheckBox>(wizard, "chbWriteNamesToPult").Checked = false;
+                Call(wizard, "wpDefaults_CloseFromNext", null, new PageEventArgs(null));
+                Assert.Equal(new[] { "P1" }, ws.Sql("SELECT Name FROM Pagers"));
+                Assert.Equal(new[] { "Alpha" }, File.ReadAllLines(ws.ConsoleFile("COM1")));
+                wizard.Dispose();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AFailedPortScanIsShownAndLoadsNoPorts()
+        {
+            using (Workspace ws = new Workspace())
+            {
+                File.WriteAllText(ws.ConsoleFile("COM1"), "Alpha\n");
+                MainForm form = Open();
+                Scan(Get<dataDataSet>(form, "dsData1")).Dispose();
+                SetupWizard wizard = new SetupWizard(Get<dataDataSet>(form, "dsData1"));
+                wizard.Show();
+                Call(wizard, "bkgUpdatePorts_ProgressChanged", null, new ProgressChangedEventArgs(1, null));
+                Call(wizard, "bkgUpdatePorts_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, new IOException("Port busy"), false));
+                Assert.Equal(ProgressBarStyle.Blocks, Get<ProgressBar>(wizard, "pbPortsUpdate").Style);
+                Assert.Equal("Port busy", Get<Label>(wizard, "lbStatus").Text);
+                Assert.False(Get<Wizard>(wizard, "wizard1").NextEnabled);
+                Assert.Empty(Get<ListView>(Get<PortSelect>(wizard, "portSelect1"), "lvPorts").Items);
+                wizard.Dispose();
                 form.Dispose();
             }
         }

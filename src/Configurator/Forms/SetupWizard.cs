@@ -114,8 +114,9 @@ namespace Configurator.Forms {
         private void ReadData(dataDataSet ds) {
             // Clear old records
             this.lvPagers.Items.Clear();
-            // Enumerate devices
-            foreach (dataDataSet.PagersRow dr in ds.Pagers) {
+            // Enumerate devices; Select() leaves out rows deleted in the main window and not yet
+            // saved
+            foreach (dataDataSet.PagersRow dr in ds.Pagers.Select()) {
                 // Read data
                 string pager = dr.Name;
                 // Parent pult row reached through the dataset relation. Its name fills the second
@@ -177,6 +178,7 @@ namespace Configurator.Forms {
                     this.lvPagers.Items.Add(item);
                 }
             }
+            ap.Dispose();
         }
 
         /// <summary>
@@ -332,7 +334,7 @@ namespace Configurator.Forms {
                 }
                 // Find dataset row
                 bool found = false;
-                foreach (dataDataSet.PagersRow pr in this._ds.Pagers) {
+                foreach (dataDataSet.PagersRow pr in this._ds.Pagers.Select()) {
                     // When found
                     if (pr.Name == pg) {
                         // Modify data
@@ -376,7 +378,7 @@ namespace Configurator.Forms {
                 
             }
             // Delete missing devices
-            foreach (dataDataSet.PagersRow pr in this._ds.Pagers) {
+            foreach (dataDataSet.PagersRow pr in this._ds.Pagers.Select()) {
                 // Find current pager in current devices
                 string pg = pr.Name;
                 if (!pagers.Contains(pg)) {
@@ -405,8 +407,10 @@ namespace Configurator.Forms {
                     showErrorMessage(string.Format(Resources.SetupWizard_SaveData_Error_white_writing_changes_to_database, e.Message));
                 }
             }
-            // Write changes to pult
-            WriteNamesToPult();
+            // Write changes to pult, when the defaults page asks for it
+            if (this.chbWriteNamesToPult.Checked) {
+                WriteNamesToPult();
+            }
             return true;
         }
 
@@ -509,8 +513,8 @@ namespace Configurator.Forms {
                 } else {
                     pr = prv[0];
                 }
-            } catch {
-                // Silently ignore exception
+            } catch (Exception ex) {
+                showErrorMessage(string.Format(Resources.SetupWizard_SaveData_Error_white_writing_changes_to_database, ex.Message));
             }
             // Creating user
             string us = this.cbDefUser.Text;
@@ -529,11 +533,11 @@ namespace Configurator.Forms {
                 } else {
                     ur = urv[0];
                 }
-            } catch {
-                // Silently ignore exception
+            } catch (Exception ex) {
+                showErrorMessage(string.Format(Resources.SetupWizard_SaveData_Error_white_writing_changes_to_database, ex.Message));
             }
-            // Write dataset to db
-            this.SaveData(pr, ur);
+            // Write dataset to db; a failed save keeps the wizard open
+            e.Cancel = !this.SaveData(pr, ur);
         }
 
         /// <summary>
@@ -581,6 +585,13 @@ namespace Configurator.Forms {
         /// <param name="sender">event sender</param>
         /// <param name="e">event args</param>
         private void bkgUpdatePorts_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+            // A failed scan is shown and loads no ports: the marquee stops and Next stays off, so
+            // Back and Next again scan anew.
+            if (e.Error != null) {
+                this.pbPortsUpdate.Style = ProgressBarStyle.Blocks;
+                this.lbStatus.Text = e.Error.Message;
+                return;
+            }
             // Runs on the UI thread, so the port control can be filled here from the value left by
             // DoWork.
             this.portSelect1.SetPorts(_ports);
