@@ -124,7 +124,7 @@ namespace Configurator
             this.tsmnuUndo.BackgroundImage = null;
             this.tsmnuUndo.Name = "tsmnuUndo";
             this.tsmnuUndo.ShortcutKeyDisplayString = null;
-            this.tsmnuUndo.Click += new System.EventHandler(this.tsbrnUndo_Click);
+            this.tsmnuUndo.Click += new System.EventHandler(this.tsmnuUndo_Click);
             // 
             // viewToolStripMenuItem
             // 
@@ -292,7 +292,7 @@ namespace Configurator
             this.toolStripButtonWizard.BackgroundImage = null;
             this.toolStripButtonWizard.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.toolStripButtonWizard.Name = "toolStripButtonWizard";
-            this.toolStripButtonWizard.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.toolStripButtonWizard.Click += new System.EventHandler(this.toolStripButtonWizard_Click);
             // 
             // toolStripSeparator3
             // 

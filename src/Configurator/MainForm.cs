@@ -367,7 +367,7 @@ namespace Configurator
             SaveData();
         }
 
-        private void tsbrnUndo_Click(object sender, EventArgs e)
+        private void tsmnuUndo_Click(object sender, EventArgs e)
         {
             // RejectChanges discards every pending edit in all tables, not only the table of the
             // current view.
@@ -454,7 +454,7 @@ namespace Configurator
             }
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void toolStripButtonWizard_Click(object sender, EventArgs e)
         {
             
             // The wizard is shown without a dialog and shares dsData1, so its changes land in the
