@@ -134,11 +134,11 @@ namespace Configurator.Forms {
         #region UI handlers
 
         /// <summary>
-        /// Ports list changed event handler
+        /// Pagers list changed event handler
         /// </summary>
         /// <param name="sender">sender object</param>
         /// <param name="e">event arguments</param>
-        private void lvPorts_SelectedIndexChanged(object sender, EventArgs e) {
+        private void lvPagers_SelectedIndexChanged(object sender, EventArgs e) {
             // Enable/disable delete button
             this.btRemoveDevice.Enabled = (this.lvPagers.SelectedItems.Count > 0);
         }
@@ -297,7 +297,7 @@ namespace Configurator.Forms {
         private bool SaveData(dataDataSet.PlacesRow plr, dataDataSet.UsersRow ur) {
             List<string> pagers = new List<string>();
             //initial flags values
-            bool pagesChanged = false;
+            bool pagersChanged = false;
             bool pultsChanged = false;
             // Add new devices and update existsng ones
             foreach (ListViewItem item in this.lvPagers.Items) {
@@ -342,7 +342,7 @@ namespace Configurator.Forms {
                             pr.BeginEdit();
                             pr.PultRow = pultrow;
                             pr.EndEdit();
-                            pagesChanged = true;
+                            pagersChanged = true;
                         }
                         // Mark as found
                         found = true;
@@ -368,7 +368,7 @@ namespace Configurator.Forms {
                         pr.UsersRow = ur;
                         // Add row
                         this._ds.Pagers.AddPagersRow(pr);
-                        pagesChanged = true;
+                        pagersChanged = true;
                     } catch (Exception e) {
                         MessageBox.Show(string.Format(Resources.SetupWizard_SaveData_Error_adding_new_pager_, pult, e.Message),
                             Resources.SetupWizard_SaveData_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -384,7 +384,7 @@ namespace Configurator.Forms {
                 if (!pagers.Contains(pg)) {
                     // Delete row from data set
                     pr.Delete();
-                    pagesChanged = true;
+                    pagersChanged = true;
                 }
             }
             // Save new pults to database
@@ -398,7 +398,7 @@ namespace Configurator.Forms {
                 }
             }
             // Save changed data to database
-            if (pagesChanged) {
+            if (pagersChanged) {
                 try {
                     using (PagersTableAdapter ad = new PagersTableAdapter()) {
                         ad.Update(this._ds.Pagers);
@@ -755,7 +755,7 @@ namespace Configurator.Forms {
             this.lvPagers.Name = "lvPagers";
             this.lvPagers.UseCompatibleStateImageBehavior = false;
             this.lvPagers.View = System.Windows.Forms.View.Details;
-            this.lvPagers.SelectedIndexChanged += new System.EventHandler(this.lvPorts_SelectedIndexChanged);
+            this.lvPagers.SelectedIndexChanged += new System.EventHandler(this.lvPagers_SelectedIndexChanged);
             // 
             // columnHeader1
             // 
