@@ -224,12 +224,12 @@ namespace Configurator.Components
 		{
 			CurrencyManager cm = (CurrencyManager)dataGridView1.BindingContext[dataGridView1.DataSource, dataGridView1.DataMember];
             DataRowView rowView = (DataRowView)cm.Current;
-            string namePull = rowView["Name"].ToString();
+            string pagerName = rowView["Name"].ToString();
 
 			// Rows with an empty name do not open the settings dialog.
-			if (namePull == "")
+			if (pagerName == "")
 				return;
-			Configurator.Forms.PagerSettings PS = new Configurator.Forms.PagerSettings(namePull);
+			Configurator.Forms.PagerSettings PS = new Configurator.Forms.PagerSettings(pagerName);
 			PS.ShowDialog();
 		}
 		
