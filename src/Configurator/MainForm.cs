@@ -186,10 +186,6 @@ namespace Configurator
             view.Dock = DockStyle.Fill;
             view.Parent = panel1;
             if (CurrentView != null) CurrentView.Close();
-            System.Data.OleDb.OleDbConnection myconn2;
-            myconn2 = new System.Data.OleDb.OleDbConnection();
-            myconn2.ConnectionString = Configurator.Properties.Settings.Default.dataConnectionString;
-       
             view.Show();
             CurrentView = view;
             toolStripButtonWizard.Visible = true;
