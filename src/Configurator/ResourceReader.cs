@@ -15,15 +15,12 @@ namespace Configurator
         private static System.Resources.ResourceManager RM = null;
         public static string GetString(string name)
         {
-            String localisedS;
             // load RM
             if (RM == null)
                 RM = new ResourceManager("Configurator.Messages", Assembly.GetExecutingAssembly());
 
             // Returns null when no resource has that name.
-            localisedS = RM.GetString(name);
-
-            return localisedS;
+            return RM.GetString(name);
         }
     }
 }

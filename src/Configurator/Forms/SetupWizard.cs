@@ -498,7 +498,7 @@ namespace Configurator.Forms {
                 dataDataSet.PlacesRow[] prv = (dataDataSet.PlacesRow[])this._ds.Places.Select(string.Format("Name = '{0}'", escapeFilterValue(loc)));
                 if (prv.Length == 0) {
                     // Read parent
-                    dataDataSet.PlacesRow[] parents = (dataDataSet.PlacesRow[])this._ds.Places.Select(string.Format("ParentID = ''"));
+                    dataDataSet.PlacesRow[] parents = (dataDataSet.PlacesRow[])this._ds.Places.Select("ParentID = ''");
                     pr = this._ds.Places.NewPlacesRow();
                     pr.Name = loc;
                     pr.ID = Guid.NewGuid().ToString("B");
