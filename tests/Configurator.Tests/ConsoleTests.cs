@@ -20,7 +20,7 @@ namespace Configurator.Tests
         private static MainForm OpenConsoles(int row)
         {
             MainForm form = Open();
-            Get<ToolStripItem>(form, "toolStripButtonPultView").PerformClick();
+            Click(form, "toolStripButtonPultView");
             DataGridView grid = Grid(form);
             grid.CurrentCell = grid.Rows[row].Cells[0];
             return form;
@@ -51,16 +51,16 @@ namespace Configurator.Tests
                 File.WriteAllText(ws.ConsoleFile("COM1"), "Alpha\nOld\t4\t4\nP2\t1\t1\n");
                 File.WriteAllText(ws.ConsoleFile("COM2"), "Beta\n");
                 MainForm form = OpenConsoles(0);
-                Assert.Empty(Dialogs(() => Get<ToolStripItem>(form, "toolStripButtonSetNames").PerformClick()));
+                Assert.Empty(Dialogs(() => Click(form, "toolStripButtonSetNames")));
                 Assert.Equal(new[] { "Alpha", "P1\t0\t0", "P2\t1\t1" }, File.ReadAllLines(ws.ConsoleFile("COM1")));
-                Get<ToolStripItem>(form, "toolStripButtonSetAlarm").PerformClick();
+                Click(form, "toolStripButtonSetAlarm");
                 Assert.Equal(new[] { "Alpha", "P1\t1\t2", "P2\t3\t4" }, File.ReadAllLines(ws.ConsoleFile("COM1")));
                 Assert.Equal("Alpha 2 3 4", Info("P2"));
                 Assert.Equal("Pager P3 was not found.", Info("P3"));
                 form.Dispose();
 
                 form = OpenConsoles(1);
-                Get<ToolStripItem>(form, "toolStripButtonSetAlarm").PerformClick();
+                Click(form, "toolStripButtonSetAlarm");
                 Assert.Equal(new[] { "Beta" }, File.ReadAllLines(ws.ConsoleFile("COM2")));
                 form.Dispose();
             }
@@ -74,7 +74,7 @@ namespace Configurator.Tests
                 ws.Sql(Rows);
                 File.WriteAllText(ws.ConsoleFile("COM1"), "Alpha\n");
                 MainForm form = OpenConsoles(1);
-                Assert.Equal(new[] { "No console named Beta" }, Dialogs(() => Get<ToolStripItem>(form, "toolStripButtonSetNames").PerformClick(), Reply(DialogResult.OK)));
+                Assert.Equal(new[] { "No console named Beta" }, Dialogs(() => Click(form, "toolStripButtonSetNames"), Reply(DialogResult.OK)));
                 form.Dispose();
             }
         }

@@ -19,11 +19,6 @@ namespace Configurator.Tests
             return Get<dataDataSet>(form, "dsData1");
         }
 
-        private static void Click(MainForm form, string item)
-        {
-            Get<ToolStripItem>(form, item).PerformClick();
-        }
-
         private static void Close(MainForm form)
         {
             Dialogs(form.Dispose, Reply(DialogResult.No));

@@ -41,13 +41,13 @@ namespace Configurator.Tests
                 grid.CurrentCell = grid.Rows[0].Cells["NameCol"];
                 grid.CurrentCell = grid.Rows[1].Cells["NameCol"];
                 Assert.False(Get<dataDataSet>(form, "dsData1").HasChanges());
-                Dialogs(() => Get<ToolStripItem>(form, "toolStripButtonAdd").PerformClick(), Reply(DialogResult.Yes));
+                Dialogs(() => Click(form, "toolStripButtonAdd"), Reply(DialogResult.Yes));
                 grid.CurrentCell = grid.Rows[2].Cells["NameCol"];
                 grid.EditingControl.Text = "P3";
                 foreach (string column in new[] { "PultCol", "GCol", "NCol" })
                     grid.CurrentCell = grid.Rows[2].Cells[column];
                 Assert.Equal("NCol", grid.CurrentCell.OwningColumn.Name);
-                Assert.Empty(Dialogs(() => Get<ToolStripItem>(form, "saveToolStripMenuItem").PerformClick()));
+                Assert.Empty(Dialogs(() => Click(form, "saveToolStripMenuItem")));
                 Assert.Equal(new[] { "P1", "P2" }, ws.Sql("SELECT Name FROM Pagers ORDER BY Name"));
                 form.Dispose();
             }

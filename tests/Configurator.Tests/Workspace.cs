@@ -76,6 +76,14 @@ namespace Configurator.Tests
             return Get<DataGridView>(Get<Configurator.Components.IView>(form, "CurrentView"), "dataGridView1");
         }
 
+        /// <summary>
+        /// Clicks the main window's menu item or toolbar button.
+        /// </summary>
+        public static void Click(MainForm form, string item)
+        {
+            Get<ToolStripItem>(form, item).PerformClick();
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
